@@ -1,0 +1,11 @@
+// Engine stand-in: the log, written to the console.
+using System;
+
+namespace UnityEngine;
+
+public static class Debug
+{
+    public static void Log(object message) => Console.WriteLine(message);
+
+    public static void LogError(object message) => Console.Error.WriteLine(message);
+}

@@ -1,0 +1,7 @@
+// Engine stand-in: the system copy buffer, held in memory.
+namespace UnityEngine;
+
+public static class GUIUtility
+{
+    public static string systemCopyBuffer;
+}

@@ -1,0 +1,6 @@
+// Engine stand-in: a slider with two handles, its value (minimum, maximum).
+namespace UnityEngine.UIElements;
+
+public class MinMaxSlider : BaseField<Vector2>
+{
+}

@@ -1,0 +1,6 @@
+// Engine stand-in: an input of a rectangle.
+namespace UnityEngine.UIElements;
+
+public class RectField : BaseField<Rect>
+{
+}

@@ -1,0 +1,6 @@
+// Engine stand-in: a slider.
+namespace UnityEngine.UIElements;
+
+public class Slider : BaseField<float>
+{
+}

@@ -1,0 +1,7 @@
+// Engine stand-in: an element showing text.
+namespace UnityEngine.UIElements;
+
+public class TextElement : VisualElement
+{
+    public string text { get; set; }
+}

@@ -1,0 +1,6 @@
+// Engine stand-in: a text input.
+namespace UnityEngine.UIElements;
+
+public class TextField : BaseField<string>
+{
+}

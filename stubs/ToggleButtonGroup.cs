@@ -1,0 +1,6 @@
+// Engine stand-in: a row of buttons that toggle on and off.
+namespace UnityEngine.UIElements;
+
+public class ToggleButtonGroup : BaseField<ToggleButtonGroupState>
+{
+}
