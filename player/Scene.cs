@@ -14,7 +14,10 @@ public class Scene
     public readonly UIDocument mainView;
     public readonly UIDocument cardView;
     public readonly Image counter = new();
-    public readonly CharacterData character = new();
+    /// <summary>
+    /// Its ability count matches the view's AbilityCount slider, which starts at 3.
+    /// </summary>
+    public readonly CharacterData character = new() { abilityCount = 3 };
     public readonly Categories categories = new();
 
     public Scene()
@@ -43,7 +46,7 @@ public class Scene
         LoadImg load = main.AddComponent<LoadImg>();
         Serialize(main.AddComponent<New_Data>(), "cardDocument", cardView, "charaData", character, "downloader", downloader, "load", load);
         Serialize(main.AddComponent<Card_colors>(), "mainDocument", mainView, "cardDocument", cardView, "categoryList", categories);
-        Serialize(main.AddComponent<AbilityData>(), "mainview", mainView, "cardView", cardView);
+        Serialize(main.AddComponent<AbilityData>(), "mainview", mainView, "cardView", cardView, "characterData", character);
         Serialize(main.AddComponent<Ability_Codes>(), "mainDocument", mainView, "data", character);
         Serialize(main.AddComponent<Counter>(), "document", mainView, "chara", counter, "downloader", downloader);
         main.SendMessage("Start");

@@ -6,6 +6,7 @@ public class AbilityData : MonoBehaviour
 {
     [SerializeField] private UIDocument mainview;
     [SerializeField] private UIDocument cardView;
+    [SerializeField] private CharacterData characterData;
     List<Foldout> _mainAbilities = new();
     IStyle _cardAbilities;
 
@@ -26,11 +27,12 @@ public class AbilityData : MonoBehaviour
     }
 
     /// <summary>
-    /// Shows the first count ability foldouts and hides the rest; a foldout that becomes visible
+    /// Sets the character's ability count, shows the first count ability foldouts and hides the rest; a foldout that becomes visible
     /// again starts collapsed.
     /// </summary>
     private void CountChange(int count)
     {
+        characterData.abilityCount = count;
         for (int i = 0; i < _mainAbilities.Count; i++)
         {
             bool toggle = i < count;

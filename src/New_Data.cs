@@ -59,6 +59,7 @@ public class New_Data : MonoBehaviour
         card_title = cardRoot.Q<Label>("Title");
         root.Q<TextField>("Name").RegisterValueChangedCallback(evt =>
         {
+            charaData._name = evt.newValue;
             StringBuilder builder = new StringBuilder();
             foreach (char item in evt.newValue)
             {
