@@ -27,8 +27,8 @@ public class AbilityData : MonoBehaviour
     }
 
     /// <summary>
-    /// Sets the character's ability count, shows the first count ability foldouts and hides the rest; a foldout that becomes visible
-    /// again starts collapsed.
+    /// Sets the character's ability count and shows the first count ability foldouts, hiding the rest;
+    /// a foldout that becomes visible again starts collapsed.
     /// </summary>
     private void CountChange(int count)
     {
