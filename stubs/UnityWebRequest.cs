@@ -9,7 +9,6 @@ public class UnityWebRequest : IDisposable
 {
     public enum Result
     {
-        InProgress,
         Success,
         ConnectionError,
         ProtocolError
