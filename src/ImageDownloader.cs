@@ -19,6 +19,7 @@ public class ImageDownloader : MonoBehaviour
         Texture2D target = TextureTo2D(cardTexture);
 
         byte[] pngByte = target.EncodeToPNG();
+        Destroy(target);
 
         File.WriteAllBytes(Path.Combine(Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.UserProfile), "Downloads"), chara._name + ".png"), pngByte);
     }
@@ -34,6 +35,7 @@ public class ImageDownloader : MonoBehaviour
         Texture2D target = TextureTo2D(counterTexture);
 
         byte[] pngByte = target.EncodeToPNG();
+        Destroy(target);
 
         File.WriteAllBytes(Path.Combine(Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.UserProfile), "Downloads"), chara._name + "_C.png"), pngByte);
     }
@@ -59,6 +61,7 @@ public class ImageDownloader : MonoBehaviour
         // texture.
         RenderTexture.active = null;
         renderTexture.Release();
+        Destroy(renderTexture);
         return texture2D;
     }
 }

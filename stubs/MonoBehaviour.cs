@@ -10,6 +10,13 @@ public class MonoBehaviour
     public T GetComponent<T>() => gameObject.GetComponent<T>();
 
     /// <summary>
+    /// Nothing to free: the garbage collector takes the pixels here.
+    /// </summary>
+    public static void Destroy(Texture texture)
+    {
+    }
+
+    /// <summary>
     /// Runs the routine to its end at once; what it yields is not waited for.
     /// </summary>
     public void StartCoroutine(IEnumerator routine)
