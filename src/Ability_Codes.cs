@@ -20,7 +20,7 @@ public class Ability_Codes : MonoBehaviour
 
         Button button = root.Q<Button>("JsonCopy");
         // Copies the character's ability data as JSON.
-        button.clickable.clicked += () => TestiKoodi();
+        button.clickable.clicked += () => CopyJson();
     }
 
     private void CopyCode(Label output)
@@ -28,7 +28,7 @@ public class Ability_Codes : MonoBehaviour
         GUIUtility.systemCopyBuffer = output.text;
     }
 
-    private void TestiKoodi()
+    private void CopyJson()
     {
         GUIUtility.systemCopyBuffer = data.ToString();
     }
