@@ -12,8 +12,8 @@ public class AbilityData : MonoBehaviour
 
     void Start()
     {
-        VisualElement editorRoot = cardView.rootVisualElement;
-        _cardAbilities = editorRoot.Q<VisualElement>("Data").style;
+        VisualElement cardRoot = cardView.rootVisualElement;
+        _cardAbilities = cardRoot.Q<VisualElement>("Data").style;
 
         VisualElement root = mainview.rootVisualElement;
         root.Q<SliderInt>("AbilityCount").RegisterValueChangedCallback(evt => CountChange(evt.newValue));

@@ -22,11 +22,11 @@ public class Card_colors : MonoBehaviour
 
     private void Start()
     {
-        VisualElement editorRoot = cardDocument.rootVisualElement;
-        _abilities = editorRoot.Q<VisualElement>("Data").style;
-        _name = editorRoot.Q<Label>("Name").style;
-        _title = editorRoot.Q<Label>("Title").style;
-        _background = editorRoot.Q<VisualElement>("Name_Holder").style;
+        VisualElement cardRoot = cardDocument.rootVisualElement;
+        _abilities = cardRoot.Q<VisualElement>("Data").style;
+        _name = cardRoot.Q<Label>("Name").style;
+        _title = cardRoot.Q<Label>("Title").style;
+        _background = cardRoot.Q<VisualElement>("Name_Holder").style;
 
         VisualElement root = mainDocument.rootVisualElement;
 
